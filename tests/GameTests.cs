@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -16,6 +17,27 @@ public class GameTests
         {
             Engine.Frame(seconds);
         }
+    }
+
+    // A GameController, and a PoolingObjects whose prefabs are named placeholders.
+    static PoolingObjects Game()
+    {
+        new GameObject("GameController").AddComponent<GameController>();
+        PoolingObjects pool = new GameObject("PoolingObjects").AddComponent<PoolingObjects>();
+        pool.columnPrefab = new GameObject("Column");
+        pool.glidingColumnPrefab = new GameObject("GlidingColumn");
+        pool.doubleColumnPrefab = new GameObject("DoubleColumn");
+        pool.doubleGlidingColumnPrefab = new GameObject("DoubleGlidingColumn");
+        pool.triplePrefab = new GameObject("Triple");
+        pool.increasingDoublePrefab = new GameObject("IncreasingDouble");
+        pool.increasingtriplePrefab = new GameObject("IncreasingTriple");
+        pool.coinPrefab = new GameObject("Coin");
+        return pool;
+    }
+
+    static GameObject[] Clones()
+    {
+        return Object.FindObjectsOfType<GameObject>().Where(g => g.name.EndsWith("(Clone)")).ToArray();
     }
 
     [Fact]
@@ -68,5 +90,44 @@ public class GameTests
         Assert.NotEqual(1, SceneManager.GetActiveScene().buildIndex);
         Engine.Frame(0.1f, 0);
         Assert.Equal(1, SceneManager.GetActiveScene().buildIndex);
+    }
+
+    [Fact]
+    public void FirstFrameSpawnsACoinAndAColumnThenOneSetPerSpawnRate()
+    {
+        Game();
+        Engine.Frame(0.1f);
+        Vector3 coin = Assert.Single(Clones(), g => g.name == "Coin(Clone)").transform.position;
+        Vector3 column = Assert.Single(Clones(), g => g.name == "Column(Clone)").transform.position;
+        Assert.Equal(20f, coin.x);
+        Assert.InRange(System.Math.Abs(coin.y), 2f, 3f);
+        Assert.Equal(15f, column.x);
+        Assert.InRange(column.y, -2f, 2f);
+        // 2.85 of the 3 units, then past them.
+        Frames(19, 0.1f);
+        Assert.Equal(2, Clones().Length);
+        Frames(2, 0.1f);
+        Assert.Equal(4, Clones().Length);
+    }
+
+    [Fact]
+    public void ColumnKindsUnlockEveryTenSeconds()
+    {
+        Game().spawnRate = 0.05f;
+        Frames(199, 0.05f);
+        Assert.Equal(new[] { "Coin(Clone)", "Column(Clone)" }, Clones().Select(g => g.name).Distinct().OrderBy(n => n));
+        Frames(1100, 0.05f);
+        Assert.Equal(8, Clones().Select(g => g.name).Distinct().Count());
+        Assert.All(Clones().Where(g => g.name == "GlidingColumn(Clone)"), g => Assert.InRange(g.transform.position.y, -1.8f, 1.8f));
+    }
+
+    [Fact]
+    public void NothingSpawnsAfterGameOver()
+    {
+        Game();
+        Engine.Frame(0.1f);
+        GameController.instance.gameOver = true;
+        Frames(50, 0.1f);
+        Assert.Equal(2, Clones().Length);
     }
 }
