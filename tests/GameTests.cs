@@ -19,22 +19,6 @@ public class GameTests
         }
     }
 
-    // A GameController, and a PoolingObjects whose prefabs are named placeholders.
-    static PoolingObjects Game()
-    {
-        new GameObject("GameController").AddComponent<GameController>();
-        PoolingObjects pool = new GameObject("PoolingObjects").AddComponent<PoolingObjects>();
-        pool.columnPrefab = new GameObject("Column");
-        pool.glidingColumnPrefab = new GameObject("GlidingColumn");
-        pool.doubleColumnPrefab = new GameObject("DoubleColumn");
-        pool.doubleGlidingColumnPrefab = new GameObject("DoubleGlidingColumn");
-        pool.triplePrefab = new GameObject("Triple");
-        pool.increasingDoublePrefab = new GameObject("IncreasingDouble");
-        pool.increasingtriplePrefab = new GameObject("IncreasingTriple");
-        pool.coinPrefab = new GameObject("Coin");
-        return pool;
-    }
-
     static GameObject[] Clones()
     {
         return Object.FindObjectsOfType<GameObject>().Where(g => g.name.EndsWith("(Clone)")).ToArray();
@@ -71,10 +55,7 @@ public class GameTests
     [Fact]
     public void GroundTileMovesTwoWidthsRightAtMinusItsWidth()
     {
-        GameObject tile = new GameObject("Ground");
-        tile.AddComponent<BoxCollider2D>().size = new Vector2(20f, 1f);
-        tile.AddComponent<Repositioning>();
-        tile.transform.position = new Vector2(-19f, 0f);
+        GameObject tile = Program.Tile(-19f);
         Engine.Frame(0.1f);
         Assert.Equal(-19f, tile.transform.position.x);
         tile.transform.position = new Vector2(-20f, 0f);
@@ -95,7 +76,7 @@ public class GameTests
     [Fact]
     public void FirstFrameSpawnsACoinAndAColumnThenOneSetPerSpawnRate()
     {
-        Game();
+        Program.Game();
         Engine.Frame(0.1f);
         Vector3 coin = Assert.Single(Clones(), g => g.name == "Coin(Clone)").transform.position;
         Vector3 column = Assert.Single(Clones(), g => g.name == "Column(Clone)").transform.position;
@@ -113,7 +94,7 @@ public class GameTests
     [Fact]
     public void ColumnKindsUnlockEveryTenSeconds()
     {
-        Game().spawnRate = 0.05f;
+        Program.Game().spawnRate = 0.05f;
         Frames(199, 0.05f);
         Assert.Equal(new[] { "Coin(Clone)", "Column(Clone)" }, Clones().Select(g => g.name).Distinct().OrderBy(n => n));
         Frames(1100, 0.05f);
@@ -124,7 +105,7 @@ public class GameTests
     [Fact]
     public void NothingSpawnsAfterGameOver()
     {
-        Game();
+        Program.Game();
         Engine.Frame(0.1f);
         GameController.instance.gameOver = true;
         Frames(50, 0.1f);
