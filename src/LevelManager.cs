@@ -8,7 +8,12 @@ public class LevelManager : MonoBehaviour
 
     private void Awake()
     {
-        // Kept across scene loads, and each Awake points Instance at this copy.
+        // The first copy is kept across scene loads; a later copy is destroyed.
+        if (Instance != null)
+        {
+            Destroy(gameObject);
+            return;
+        }
         DontDestroyOnLoad(gameObject);
         Instance = this;
     }

@@ -73,6 +73,8 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(GameObject target) => target.kept = true;
 
+        public static void Destroy(GameObject target) => Engine.scene.Remove(target);
+
         public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
 
         public static T[] FindObjectsOfType<T>() where T : Object => Engine.scene.SelectMany(g => g.components.Prepend<Object>(g)).OfType<T>().ToArray();

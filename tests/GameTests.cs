@@ -9,6 +9,7 @@ public class GameTests
     public GameTests()
     {
         Engine.Play();
+        LevelManager.Instance = null;
     }
 
     static void Frames(int count, float seconds)
@@ -48,7 +49,10 @@ public class GameTests
         SceneManager.LoadScene("Home");
         Assert.Contains(manager, Object.FindObjectsOfType<LevelManager>());
         Assert.Equal(3, manager.currentLevel);
+        // Back in a scene that holds a LevelManager: the kept one stays the only one.
+        new GameObject("LevelManager").AddComponent<LevelManager>();
         Assert.Same(manager, LevelManager.Instance);
+        Assert.Single(Object.FindObjectsOfType<LevelManager>());
         Assert.DoesNotContain(plain, Object.FindObjectsOfType<GameObject>());
     }
 
