@@ -100,7 +100,7 @@ public class PoolingObjects : MonoBehaviour
     /// <summary>
     /// Maps 0 to 6 onto prefabs in the order GenerateRandomPrefabNumber unlocks them.
     /// </summary>
-    void InstantiatingInArray(int rPN)
+    void InstantiatingInArray(int randomPrefabNumber)
     {
         if (randomPrefabNumber == 0)
         {
